@@ -97,7 +97,7 @@ private Vector2 Scd_touch;
     IEnumerator Le3(){
 		yield return new WaitForSeconds (1f);
         GetComponent<AudioSource>().PlayOneShot(button_sound, 0.7f);
-        // No "Quest" value is written here, so the previously stored index is kept.
+        PlayerPrefs.SetInt("Quest", 2);
         Application.LoadLevel ("Loading");
 
 	}
@@ -166,9 +166,7 @@ private Vector2 Scd_touch;
     }
 	public void L9(){
 	
-				// Only stops a new, unstarted enumerator; nothing is started and no level is
-				// loaded.
-				StopCoroutine (Le9());  
+				StartCoroutine (Le9());  
 	}
 	IEnumerator Le10(){
 		yield return new WaitForSeconds (1f);

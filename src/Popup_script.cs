@@ -87,6 +87,7 @@ using ChartboostSDK;
         rota_cam_car[gameplay.count].SetActive(false);
         SS = false;
         postion();
+        StartCoroutine(SEE());
         }
 
         void Update()
@@ -270,7 +271,8 @@ using ChartboostSDK;
 
         public void failpop_close()
         {
-    
+            failed.SetActive(false);
+            Time.timeScale = 1;
     }
 
         public void inform()

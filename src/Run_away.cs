@@ -31,7 +31,7 @@ void Start () {
 	currentHealth = startingHealth;
 	damaged = false;
 	isdead = false;
-	
+	StartCoroutine(moving());
 }
 
 	void Update () {
@@ -44,7 +44,7 @@ void Start () {
 	
 	
 	/// <summary>
-	/// Never started within this class; the move afterwards is a single-frame step.
+	/// Started from Start; the move afterwards is a single-frame step.
 	/// </summary>
 	IEnumerator  moving()
 	{

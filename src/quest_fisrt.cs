@@ -478,32 +478,31 @@ public class quest_fisrt : MonoBehaviour {
 	public void Win_Fun(){
 			
 			
-			// Qid 0–5 need strictly more than the target, while 6–11 accept an equal count.
-			if(Qid==0 && QuestExpShown > AllQ[Qid].QuestExp)
+			if(Qid==0 && QuestExpShown >= AllQ[Qid].QuestExp)
 			{
 				StartCoroutine(win());
 				
 			}
 			
-			if(Qid==1 && QuestExpShown > AllQ[Qid].QuestExp)
+			if(Qid==1 && QuestExpShown >= AllQ[Qid].QuestExp)
 			{
 				StartCoroutine(win());
 			}
 			
-			if(Qid==2 && QuestExpShown > AllQ[Qid].QuestExp)
+			if(Qid==2 && QuestExpShown >= AllQ[Qid].QuestExp)
 			{
 				
 				
 				StartCoroutine(win());
 			}
 			
-			if(Qid==3 && QuestExpShown > AllQ[Qid].QuestExp)
+			if(Qid==3 && QuestExpShown >= AllQ[Qid].QuestExp)
 			{
 				StartCoroutine(win());
 			}
 			
 			
-			if(Qid==4 && QuestExpShown > AllQ[Qid].QuestExp)
+			if(Qid==4 && QuestExpShown >= AllQ[Qid].QuestExp)
 			{
 				
 				StartCoroutine(win());
@@ -512,7 +511,7 @@ public class quest_fisrt : MonoBehaviour {
 			}
 			
 			
-			if(Qid==5 && QuestExpShown > AllQ[Qid].QuestExp)
+			if(Qid==5 && QuestExpShown >= AllQ[Qid].QuestExp)
 			{
 				
 				StartCoroutine(win());
