@@ -345,7 +345,7 @@ namespace UnityEngine {
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours() {
-			return scene.ToArray().Where(g => g.activeSelf).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().Where(b => b.enabled && !b.destroyed);
+			return scene.ToArray().Where(g => g.activeSelf).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().Where(b => b.enabled);
 		}
 
 		static void Call(MonoBehaviour b, string method) {
