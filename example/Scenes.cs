@@ -28,6 +28,16 @@ public static class Scenes {
 		Loaded();
 	}
 
+	// The mouse goes down at the first point in one frame and up at the second in the next.
+	public static void Swipe(float x1, float y1, float x2, float y2) {
+		Host.mouse = new Vector3(x1, y1, 0);
+		Host.mouseDown = true;
+		Step();
+		Host.mouse = new Vector3(x2, y2, 0);
+		Host.mouseUp = true;
+		Step();
+	}
+
 	public static void Wait(float seconds) {
 		for (int i = 0; i < Math.Round(seconds / frame); i++) Step();
 	}

@@ -304,21 +304,12 @@ public class Jobs : Game {
 		Assert.Equal("next_panal", Ons("next_panal", "Back_panal"));
 		Hl.back();
 		Assert.Equal("Back_panal", Ons("next_panal", "Back_panal"));
-		Swipe(300, 100);
+		Scenes.Swipe(300, 100, 100, 100);
 		Assert.Equal("next_panal", Ons("next_panal", "Back_panal"));
 		Assert.True(O("next_panal").GetComponent<Animator>().GetBool("next"));
-		Swipe(100, 300);
+		Scenes.Swipe(100, 100, 300, 100);
 		Assert.Equal("Back_panal", Ons("next_panal", "Back_panal"));
 		Assert.True(O("Back_panal").GetComponent<Animator>().GetBool("back"));
-	}
-
-	static void Swipe(float fromX, float toX) {
-		Host.mouse = new Vector3(fromX, 100, 0);
-		Host.mouseDown = true;
-		Scenes.Step();
-		Host.mouse = new Vector3(toX, 100, 0);
-		Host.mouseUp = true;
-		Scenes.Step();
 	}
 
 	[Fact]
