@@ -96,9 +96,7 @@ void Start () {
 			
 			GetComponent<Animation>().Play(death.name);
 			
-			// Destroy is deferred to the end of the frame, so the calls below still run; reee must
-			// be non-null or this throws.
-			Destroy(this.gameObject);
+			// reee must be non-null or this throws. des removes the body once the death has played.
 			reee.Spwan_fun();
 			StartCoroutine(des());
 			
@@ -110,6 +108,7 @@ void Start () {
 		IEnumerator  des()
 		{
 			yield return new WaitForSeconds(5f);
+			Destroy(this.gameObject);
 		}
 		
 		

@@ -243,13 +243,12 @@ public class quest_fisrt : MonoBehaviour {
 	
 	//updating the react value in the gui
 	
-	if(this.GetComponent<Popup_script>().SS)
+	if(this.GetComponent<Popup_script>().SS && Qid>0)
 	{
 		print("Update may qid"+this.GetComponent<Popup_script>().SS);
-		// This runs every frame while SS is set, lowering Qid by one per frame. Qid must stay at 0
-		// or above for the AllQ lookups below.
+		// Lowers Qid once for each time SS is set, never below 0, the first AllQ index.
 		Qid=Qid-1;
-		
+		this.GetComponent<Popup_script>().SS=false;
 	}
 		AllQ[Qid].counter.text = AllQ[Qid].QuestExp.ToString();
 

@@ -196,6 +196,13 @@ public class Jobs : Game {
 			Assert.Equal(scene, Application.loadedLevelName);
 			if (scene == "MainScene") Assert.Equal(4, Qf.Qid);
 		}
+		foreach (int quest in new[] { 0, 2 }) {
+			Play(quest: quest);
+			Ps.restart();
+			Host.Frame(1 / 30f);
+			Host.Frame(1 / 30f);
+			Assert.Equal(Math.Max(quest - 1, 0), Qf.Qid);
+		}
 	}
 
 	[Fact]
@@ -251,9 +258,10 @@ public class Jobs : Game {
 		robot.gameObject.tag = "Player";
 		typeof(Run_away).GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(civilian.GetComponent<Run_away>(), new object[] { robot });
 		Assert.Equal("death", civilian.GetComponent<Animation>().playing);
-		Scenes.Step();
+		Scenes.Wait(4.9f);
+		Assert.Contains(civilian, Host.objects);
+		Scenes.Wait(0.2f);
 		Assert.DoesNotContain(civilian, Host.objects);
-		Scenes.Wait(5);
 		Assert.Equal(O("civispwn0").transform.position, O("Civilian(Clone)").transform.position);
 		Assert.Equal("walk", walker.GetComponent<Animation>().playing);
 		Assert.NotEqual(from, walker.transform.position);
