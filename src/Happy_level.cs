@@ -231,8 +231,7 @@ private Vector2 Scd_touch;
 
 	}
 	/// <summary>
-	/// Hides overlays cumulatively. Value 4 clears lck[0..4], while 9 clears lck[0..9], which needs
-	/// ten entries.
+	/// Hides overlays cumulatively: value N clears lck[0..N-1], so 9 needs nine entries.
 	/// </summary>
 	public void saved(){
 
@@ -255,32 +254,32 @@ private Vector2 Scd_touch;
 			lck [3].SetActive (false);
 		}
 		if(PlayerPrefs.GetInt("Lock_F") == 4){
-			for (int i = 0; i <= 4; i++) {
+			for (int i = 0; i < 4; i++) {
 				lck [i].SetActive (false);
 			}
 		}
 		if(PlayerPrefs.GetInt("Lock_F") == 5){
-			for (int i = 0; i <= 5; i++) {
+			for (int i = 0; i < 5; i++) {
 				lck [i].SetActive (false);
 			}
 		}
 		if(PlayerPrefs.GetInt("Lock_F") == 6){
-			for (int i = 0; i <= 6; i++) {
+			for (int i = 0; i < 6; i++) {
 				lck [i].SetActive (false);
 			}
 		}
 		if(PlayerPrefs.GetInt("Lock_F") == 7){
-			for (int i = 0; i <= 7; i++) {
+			for (int i = 0; i < 7; i++) {
 				lck [i].SetActive (false);
 			}
 		}
 		if(PlayerPrefs.GetInt("Lock_F") == 8){
-			for (int i = 0; i <= 8; i++) {
+			for (int i = 0; i < 8; i++) {
 				lck [i].SetActive (false);
 			}
 		}
 		if(PlayerPrefs.GetInt("Lock_F") == 9){
-			for (int i = 0; i <= 9; i++) {
+			for (int i = 0; i < 9; i++) {
 				lck [i].SetActive (false);
 			}
 		}

@@ -92,9 +92,8 @@ using ChartboostSDK;
 
         void Update()
         {
-            // Called each frame while PAUSE is held, so ads and the popup are re-triggered
-            // repeatedly.
-            if (CFInput.GetButton("PAUSE"))
+            // Only the frame PAUSE goes down opens the popup and its ad.
+            if (CFInput.GetButtonDown("PAUSE"))
             {
                 pausedpop_open();
             }

@@ -296,7 +296,7 @@ public class quest_fisrt : MonoBehaviour {
 			print("please assign targets  ");
 		}
 		
-		if (AllQ[Qid].target.gameObject.tag == "emeny") {
+		else if (AllQ[Qid].target.gameObject.tag == "emeny") {
 			
 			// Each enemy hit adds 20. Example: QuestExp 100 needs five hits.
 			QuestExpShown = QuestExpShown + 20;
@@ -648,6 +648,8 @@ public class quest_fisrt : MonoBehaviour {
 		this.GetComponent<Popup_script>().rota_cam[gameplay.count].SetActive(false);
 		
 		this.GetComponent<Popup_script>().main_cam.SetActive(true);
+		this.GetComponent<Popup_script>().rota_cam_car[gameplay.count].SetActive(false);
+		this.GetComponent<Popup_script>().main_cam_car[gameplay.count].SetActive(true);
 		
 		if(this.GetComponent<Popup_script>().SS)
 		{

@@ -10,5 +10,5 @@ public class StatusC : MonoBehaviour {
 }
 
 public static class CFInput {
-	public static bool GetButton(string name) { return Input.GetButton(name); }
+	public static bool GetButtonDown(string name) { return Input.GetButtonDown(name); }
 }

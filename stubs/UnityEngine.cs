@@ -210,7 +210,8 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static bool GetKeyDown(KeyCode key) { return Host.keys.Contains(key); }
-		public static bool GetButton(string buttonName) { return Host.buttons.Contains(buttonName); }
+		// Held in this frame and not in the one before.
+		public static bool GetButtonDown(string buttonName) { return Host.buttons.Contains(buttonName) && !Host.held.Contains(buttonName); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Host.mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Host.mouseUp; }
 		public static Vector3 mousePosition { get { return Host.mouse; } }
@@ -302,6 +303,7 @@ namespace UnityEngine {
 		// The next frame's input.
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		public static readonly HashSet<string> buttons = new HashSet<string>();
+		internal static readonly HashSet<string> held = new HashSet<string>();
 		public static bool mouseDown, mouseUp;
 		public static Vector3 mouse;
 
@@ -340,6 +342,8 @@ namespace UnityEngine {
 			foreach (Object o in doomed.ToArray()) End(o);
 			doomed.Clear();
 			keys.Clear();
+			held.Clear();
+			held.UnionWith(buttons);
 			buttons.Clear();
 			mouseDown = mouseUp = false;
 		}
