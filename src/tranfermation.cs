@@ -41,7 +41,7 @@ public class tranfermation : MonoBehaviour {
 		
 		//robo is as default so cam rotator edit
 		player[gameplay.count].gameObject.SetActive(true);
-		Player_bike[gameplay.count].gameObject.gameObject.SetActive(false);
+		Player_bike[gameplay.count].gameObject.SetActive(false);
 		palyer_Cam.gameObject.SetActive(true);
 		car_cam[gameplay.count].gameObject.SetActive(false);
 		robo_H.SetActive(true);
@@ -65,7 +65,7 @@ public class tranfermation : MonoBehaviour {
 		SP_ef_robo[gameplay.count].SetActive(false);
 		SP_car[gameplay.count].SetActive(false);
 		player[gameplay.count].gameObject.SetActive(true);
-		Player_bike[gameplay.count].gameObject.gameObject.SetActive(false);
+		Player_bike[gameplay.count].gameObject.SetActive(false);
 		palyer_Cam.gameObject.SetActive(true);
 		car_cam[gameplay.count].gameObject.SetActive(false);
 		joystk[gameplay.count].SetActive(true);
