@@ -37,7 +37,7 @@ public class quest_fisrt : MonoBehaviour {
 	bool roti_cam_car;
 	public GameObject[] ply;
 	public Animator anim;
-	Happy_level HP;
+	Happy_level HL;
 	public quest_controlar QC;
 	public moving MO;
 	public AudioClip Suc;
@@ -77,7 +77,7 @@ public class quest_fisrt : MonoBehaviour {
 		
 		this.GetComponent<Popup_script>().task_popup.gameObject.SetActive(true);//initial popup for showing the intial name of the obj displayed
 		
-		HP= FindObjectOfType(typeof(Happy_level)) as Happy_level;
+		HL= FindObjectOfType(typeof(Happy_level)) as Happy_level;
 		
 		
 		
