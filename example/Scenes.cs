@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public static class Scenes {
 
-	const float frame = 1 / 30f;
+	public const float frame = 1 / 30f;
 	static readonly Dictionary<string, Action> all = new Dictionary<string, Action> {
 		{ "MainScene", MainScene }, { "Happy_Level", Happy_Level }, { "Loading", () => { } }, { "mainmenu", () => { } } };
 	static int placed;

@@ -199,8 +199,8 @@ public class Jobs : Game {
 		foreach (int quest in new[] { 0, 2 }) {
 			Play(quest: quest);
 			Ps.restart();
-			Host.Frame(1 / 30f);
-			Host.Frame(1 / 30f);
+			Host.Frame(Scenes.frame);
+			Host.Frame(Scenes.frame);
 			Assert.Equal(Math.Max(quest - 1, 0), Qf.Qid);
 		}
 	}
@@ -274,8 +274,8 @@ public class Jobs : Game {
 		Play("Loading");
 		GameObject spinner = new GameObject("Spinner");
 		spinner.AddComponent<NewBehaviourScript>();
-		for (int i = 0; i < 30; i++) Host.Frame(1 / 30f);
-		Assert.Equal(50 + 50 / 30f, spinner.transform.eulerAngles.y, 3);
+		for (int i = 0; i < 30; i++) Host.Frame(Scenes.frame);
+		Assert.Equal(50 + 50 * Scenes.frame, spinner.transform.eulerAngles.y, 3);
 	}
 
 	[Fact]
