@@ -274,7 +274,7 @@ public class Jobs : Game {
 		Play("Loading");
 		GameObject spinner = new GameObject("Spinner");
 		spinner.AddComponent<NewBehaviourScript>();
-		for (int i = 0; i < 30; i++) Host.Frame(Scenes.frame);
+		Scenes.Wait(1);
 		Assert.Equal(50 + 50 * Scenes.frame, spinner.transform.eulerAngles.y, 3);
 	}
 
